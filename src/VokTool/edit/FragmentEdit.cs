@@ -147,6 +147,7 @@ namespace VokTool.edit
                 {
 
                     Karte k = list[i];
+                    if (k.isEmptyCard) continue; // Platzhalter steht nicht in der Liste
                     mEditListe.Add(new EditListeItem() { str01 = k.str01 + " " + k.str02, str02 = k.strMean01 + " " + k.strMean02 + " " + k.strMean03, pos = i.ToString()});
                 }
 
@@ -209,6 +210,7 @@ namespace VokTool.edit
 
                 showCard();
                 updateAnzahlText();
+                updateSeekBar();
                 isNeueKarte = false;
             }
             else
@@ -447,6 +449,7 @@ namespace VokTool.edit
                 }
                 showCard();
                 updateAnzahlText();
+                updateSeekBar();
                 scrollToPos();
                 return true;
             }
