@@ -7,6 +7,7 @@ namespace VokTool.datei
         public AskForOverride()
         {
             InitializeComponent();
+            Title = main.TextState.dlg_datei_askforoverride_title;
             vTitleDialog.Text = main.TextState.dlg_datei_askforoverride_text;
             vBtnDialogOk.Content = main.TextState.dlg_datei_overwrite_btn;
             vBtnDialogCancel.Content = main.TextState.dlg_datei_cancel_btn;

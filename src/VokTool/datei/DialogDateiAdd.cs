@@ -40,14 +40,14 @@ namespace VokTool.datei
             string name = vTextBox.Text;
             if(name == "")
             {
-                vText.Content = "Kein Dateiname.";
+                vText.Content = main.TextState.dlg_datei_fehler_filename_empty;
                 return;      
             }
             
             string adresse = currentDirPfad + "\\" + name;
             if (Directory.Exists(adresse))
             {
-                vText.Content = "Dateiname schon vergeben.";
+                vText.Content = main.TextState.dlg_datei_fehler_filename_exists;
                 return;
             }
 
@@ -61,7 +61,7 @@ namespace VokTool.datei
             }
             catch
             {
-                vText.Content = "Fehler - Ordner konnte nicht erstellt werden.";
+                vText.Content = main.TextState.dlg_datei_fehler_directory_create;
             }
            
         }
@@ -71,14 +71,14 @@ namespace VokTool.datei
             string name = vTextBox.Text;
             if(name == "")
             {
-                vText.Content = "Kein Dateiname.";
+                vText.Content = main.TextState.dlg_datei_fehler_filename_empty;
                 return;
             }
             
             string adresse = currentDirPfad + "\\" + name + ".vok";
             if (File.Exists(adresse))
             {
-                vText.Content = "Dateiname schon vergeben.";
+                vText.Content = main.TextState.dlg_datei_fehler_filename_exists;
                 return;
             }
 
