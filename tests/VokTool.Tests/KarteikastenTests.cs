@@ -35,7 +35,12 @@ namespace VokTool.Tests
 
         private static List<string> karten()
         {
-            return KarteikastenManager.kasten1.getInhaltListe().Select(k => k.str01 + "|" + k.str02 + "|" + k.strMean01 + "|" + k.strMean02 + "|" + k.strMean03).ToList();
+            return zeilen(KarteikastenManager.kasten1.getInhaltListe());
+        }
+
+        private static List<string> zeilen(List<Karte> liste)
+        {
+            return liste.Select(k => k.str01 + "|" + k.str02 + "|" + k.strMean01 + "|" + k.strMean02 + "|" + k.strMean03).ToList();
         }
 
         [Fact]
@@ -44,7 +49,8 @@ namespace VokTool.Tests
             string pfad = neueDatei("neu.vok");
 
             List<Karte> daten = Xml.readXml(pfad);
-            Assert.Equal("|||||False", string.Join("", daten.Select(k => k.str01 + "|" + k.str02 + "|" + k.strMean01 + "|" + k.strMean02 + "|" + k.strMean03 + "|" + k.isBox)));
+            Assert.Equal(new[] { "||||" }, zeilen(daten));
+            Assert.False(daten[0].isBox);
             Assert.Equal(pfad, KarteikastenManager.getDateiPfad());
         }
 
