@@ -46,6 +46,7 @@ namespace VokTool
             fragEdit1.onCreateNumbers(vNRVok1, vNRVok2, vNRMean1, vNRMean2, vNRMean3);
 
             fragEdit1.onCreateList(vEditListView);
+            fragEdit1.vokLaden();
 
             //bevorzugte Sprache laden
             getPreferences();
