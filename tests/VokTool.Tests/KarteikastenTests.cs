@@ -44,14 +44,14 @@ namespace VokTool.Tests
         }
 
         [Fact]
-        public void DatenNeu_SchreibtVokMitEinerLeerenKarte()
+        public void DatenNeu_SchreibtVokOhneKarten()
         {
             string pfad = neueDatei("neu.vok");
 
-            List<Karte> daten = Xml.readXml(pfad);
-            Assert.Equal(new[] { "||||" }, zeilen(daten));
-            Assert.False(daten[0].isBox);
+            Assert.Empty(Xml.readXml(pfad));
             Assert.Equal(pfad, KarteikastenManager.getDateiPfad());
+            KarteikastenManager.openVok(pfad);
+            Assert.True(KarteikastenManager.kasten1.getInhalt(0).isEmptyCard);
         }
 
         [Fact]
@@ -90,6 +90,9 @@ namespace VokTool.Tests
             kasten.add("a", "", "", "", "", 0);
             kasten.add("d", "", "", "", "");
             kasten.add("c", "", "", "", "", 2);
+            kasten.getInhalt(0).isBox = true;
+            kasten.getInhalt(1).isBox = true;
+            kasten.getInhalt(3).isBox = true;
             kasten.setInhalt(1, "B", "2", "m1", "m2", "m3");
             Assert.True(kasten.swap(0, 3));
             kasten.removeAt(2);
@@ -99,6 +102,7 @@ namespace VokTool.Tests
             KarteikastenManager.openVok(pfad);
             List<string> erwartet = new List<string> { "d||||", "B|2|m1|m2|m3", "a||||" };
             Assert.Equal(erwartet, karten());
+            Assert.Equal(new[] { true, true, true }, KarteikastenManager.kasten1.getInhaltListe().Select(k => k.isBox));
 
             KarteikastenManager.kasten1.add("ungespeichert", "", "", "", "");
             KarteikastenManager.datenSpeichern();
@@ -126,7 +130,7 @@ namespace VokTool.Tests
             KarteikastenManager.datenLaden(zweite, "zweite.vok");
 
             Assert.Equal(new[] { "zwei||||" }, karten());
-            Assert.Equal(new[] { "", "eins" }, Xml.readXml(erste).Select(k => k.str01));
+            Assert.Equal(new[] { "eins" }, Xml.readXml(erste).Select(k => k.str01));
         }
 
         [Fact]

@@ -110,6 +110,7 @@ namespace VokTool.daten
         public void setInhalt(int index, string s01, string s02, string m01, string m02, string m03)
         {
             Karte k = new Karte(s01, s02, m01, m02, m03);
+            k.isBox = mlist[index].isBox;
             mlist[index] = k;
         }
 
@@ -165,9 +166,11 @@ namespace VokTool.daten
 
             Karte save = mlist[i];
             Karte temp1 = new Karte(save.str01, save.str02, save.strMean01, save.strMean02, save.strMean03);
+            temp1.isBox = save.isBox;
 
             Karte save2 = mlist[j];
             Karte temp2 = new Karte(save2.str01, save2.str02, save2.strMean01, save2.strMean02, save2.strMean03);
+            temp2.isBox = save2.isBox;
 
             mlist[i] = temp2;
             mlist[j] = temp1;

@@ -51,6 +51,7 @@ namespace VokTool.daten
             for (int i = 0; i < maxKarten; i++)
             {
                 exampleKarte = KarteikastenManager.kasten1.getInhalt(i);
+                if (exampleKarte.isEmptyCard) continue; // Platzhalter ist keine Karte
                 writer.WriteStartElement("Karte");
 
                 writer.WriteElementString("vok01", exampleKarte.str01);
