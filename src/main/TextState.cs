@@ -50,6 +50,8 @@ namespace VokTool.main
         public static string dlg_datei_fehler_filename_empty = "Kein Dateiname.";
         public static string dlg_datei_fehler_filename_exists = "Dateiname schon vergeben.";
         public static string dlg_datei_fehler_directory_create = "Fehler - Ordner konnte nicht erstellt werden.";
+        public static string dlg_datei_fehler_file_save = "Fehler - Datei konnte nicht gespeichert werden.";
+        public static string dlg_datei_fehler_project_open = "Fehler - Projekt konnte nicht geöffnet werden.";
 
         public static string dlg_datei_askforoverride_title = "Überschreiben";
         public static string dlg_datei_askforoverride_text = "Es gibt im Zielordner bereits eine Datei mit diesem Namen.";
@@ -107,6 +109,8 @@ namespace VokTool.main
             dlg_datei_fehler_filename_empty = "Kein Dateiname.";
             dlg_datei_fehler_filename_exists = "Dateiname schon vergeben.";
             dlg_datei_fehler_directory_create = "Fehler - Ordner konnte nicht erstellt werden.";
+            dlg_datei_fehler_file_save = "Fehler - Datei konnte nicht gespeichert werden.";
+            dlg_datei_fehler_project_open = "Fehler - Projekt konnte nicht geöffnet werden.";
 
             dlg_datei_askforoverride_title = "Überschreiben";
             dlg_datei_askforoverride_text = "Es gibt im Zielordner bereits eine Datei mit diesem Namen.";
@@ -168,6 +172,8 @@ namespace VokTool.main
             dlg_datei_fehler_filename_empty = "Filename empty.";
             dlg_datei_fehler_filename_exists = "Filename already exists.";
             dlg_datei_fehler_directory_create = "Error - Folder creation failed.";
+            dlg_datei_fehler_file_save = "Error - File could not be saved.";
+            dlg_datei_fehler_project_open = "Error - Project could not be opened.";
 
             dlg_datei_askforoverride_title = "Override";
             dlg_datei_askforoverride_text = "A file with this name already exists.";
@@ -229,6 +235,8 @@ namespace VokTool.main
             dlg_datei_fehler_filename_empty = "Nom de fichier vide.";
             dlg_datei_fehler_filename_exists = "Le nom du fichier existe déjà.";
             dlg_datei_fehler_directory_create = "Erreur - La création du dossier a échoué.";
+            dlg_datei_fehler_file_save = "Erreur - Le fichier n'a pas pu être enregistré.";
+            dlg_datei_fehler_project_open = "Erreur - Le projet n'a pas pu être ouvert.";
 
             dlg_datei_askforoverride_title = "Remplacer?";
             dlg_datei_askforoverride_text = "Le nom du fichier existe déjà.";
@@ -290,6 +298,8 @@ namespace VokTool.main
             dlg_datei_fehler_filename_empty = "Il nome del file è vuoto.";
             dlg_datei_fehler_filename_exists = "Il nome file esiste già.";
             dlg_datei_fehler_directory_create = "La creazione della cartella non ha avuto successo.";
+            dlg_datei_fehler_file_save = "Errore - Impossibile salvare il file.";
+            dlg_datei_fehler_project_open = "Errore - Impossibile aprire il progetto.";
 
             dlg_datei_askforoverride_title = "Sovrascrivi";
             dlg_datei_askforoverride_text = "Il nome file esiste già.";

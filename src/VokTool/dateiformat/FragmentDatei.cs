@@ -147,6 +147,7 @@ namespace VokTool.datei
 						}
 						catch
 						{
+							MessageBox.Show(mWindow, TextState.dlg_datei_fehler_file_save);
 						}
 					}
 				}
@@ -230,6 +231,7 @@ namespace VokTool.datei
 				}
 				catch
 				{
+					MessageBox.Show(mWindow, TextState.dlg_datei_fehler_file_save);
 				}
 			}
 
@@ -256,14 +258,19 @@ namespace VokTool.datei
 
 				string filepath = fileDialog.FileName;
 				string projectPath = meineVokabelnPfad;
+				string tempPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 				try
 				{
+					// Archiv erst zur Probe entpacken, erst dann das alte Projekt löschen
+					ZipFile.ExtractToDirectory(filepath, tempPath, Encoding.UTF8);
+					Directory.Delete(tempPath,true);
 					Directory.Delete(projectPath,true);
 					Directory.CreateDirectory(projectPath);
 					ZipFile.ExtractToDirectory(filepath, projectPath, Encoding.UTF8);
 				}
 				catch
 				{
+					MessageBox.Show(mWindow, TextState.dlg_datei_fehler_project_open);
 				}
 
 				loadFiles(meineVokabelnPfad);
@@ -300,6 +307,7 @@ namespace VokTool.datei
 					}
 					catch
 					{
+						MessageBox.Show(mWindow, TextState.dlg_datei_fehler_file_save);
 					}
 				}
 				else
