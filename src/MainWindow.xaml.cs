@@ -56,7 +56,7 @@ namespace VokTool
         void fragDatei1_Callback(object sender, DateiCallbackEventArgs e)
         {
             int id = e.callback;
-            if (id == 0) //neues Projekt
+            if (id == DateiCallbackEventArgs.DATEN_LADEN) //neues Projekt
             {
                 vAdressText.Text = e.name;
                 vAdressTextDatei.Text = e.name;
@@ -72,7 +72,7 @@ namespace VokTool
                     vTabControl.SelectedIndex = 1;
                 }
             }
-            if (id == 1) //zurück zum start gehen
+            if (id == DateiCallbackEventArgs.DATEN_RESET) //zurück zum start gehen
             {
                 vAdressText.Text = "";
                 vAdressTextDatei.Text = "";
@@ -122,19 +122,19 @@ namespace VokTool
 
         private void vRadio1_Click(object sender, RoutedEventArgs e)
         {
-            SaveState.add_mode = 0;
+            SaveState.add_mode = SaveState.ADD_ANFANG;
             setPreferencesState();
         }
 
         private void vRadio2_Click(object sender, RoutedEventArgs e)
         {
-            SaveState.add_mode = 1;
+            SaveState.add_mode = SaveState.ADD_POS;
             setPreferencesState();
         }
 
         private void vRadio3_Click(object sender, RoutedEventArgs e)
         {
-            SaveState.add_mode = 2;
+            SaveState.add_mode = SaveState.ADD_ENDE;
             setPreferencesState();
         }
 
@@ -283,15 +283,15 @@ namespace VokTool
             int add_mode = Settings.Default.AddMode;
             SaveState.add_mode = add_mode;
 
-            if (add_mode == 0)
+            if (add_mode == SaveState.ADD_ANFANG)
             {
                 vRadio1.IsChecked = true;
             }
-            else if (add_mode == 1)
+            else if (add_mode == SaveState.ADD_POS)
             {
                 vRadio2.IsChecked = true;
             }
-            else if (add_mode == 2)
+            else if (add_mode == SaveState.ADD_ENDE)
             {
                 vRadio3.IsChecked = true;
             }

@@ -169,17 +169,17 @@ namespace VokTool.edit
             if (isNeueKarte)
             {
                 int addMode = SaveState.add_mode;
-                if (addMode == 0)
+                if (addMode == SaveState.ADD_ANFANG)
                 {
                     iCard = 0;
                     KarteikastenManager.kasten1.add(sVok1, sVok2, sMean1, sMean2, sMean3, iCard);
                 }
-                else if (addMode == 2)
+                else if (addMode == SaveState.ADD_ENDE)
                 {
                     KarteikastenManager.kasten1.add(sVok1, sVok2, sMean1, sMean2, sMean3);
                     iCard = KarteikastenManager.kasten1.getAnzahl() - 1;
                 }
-                else if (addMode == 1)
+                else if (addMode == SaveState.ADD_POS)
                 {
                     KarteikastenManager.kasten1.add(sVok1, sVok2, sMean1, sMean2, sMean3, iCard);
                 }
@@ -191,15 +191,15 @@ namespace VokTool.edit
                     {
                         mEditListe.Add(karteItem);
                     }
-                    else if (addMode == 0)
+                    else if (addMode == SaveState.ADD_ANFANG)
                     {
                         mEditListe.Insert(0, karteItem);
                     }
-                    else if (addMode == 2)
+                    else if (addMode == SaveState.ADD_ENDE)
                     {
                         mEditListe.Add(karteItem);
                     }
-                    else if (addMode == 1)
+                    else if (addMode == SaveState.ADD_POS)
                     {
                         mEditListe.Insert(iCard, karteItem);
                     }
@@ -324,7 +324,7 @@ namespace VokTool.edit
             vTextBoxMean2.Clear();
             vTextBoxMean3.Clear();
 
-            if (SaveState.add_mode == 1)
+            if (SaveState.add_mode == SaveState.ADD_POS)
             {
                 vTextAnzahl.Content = TextState.edit_neueKarte + " " + (iCard + 1).ToString();
             }
