@@ -9,32 +9,32 @@ namespace VokTool
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
 
-            FrameworkElement elemnt = container as FrameworkElement;
+            FrameworkElement element = container as FrameworkElement;
             DateiListItem dItem = item as DateiListItem;
 
             if (dItem.viewType == DateiListItem.TYPE_PATHTEXT)
             {
-                return elemnt.FindResource("vPathtext") as DataTemplate;
+                return element.FindResource("vPathtext") as DataTemplate;
             }
 
             if (dItem.viewType == DateiListItem.TYPE_HOMEBUTTON)
             {
-                return elemnt.FindResource("vHomebutton") as DataTemplate;
+                return element.FindResource("vHomebutton") as DataTemplate;
             }
 
             if (dItem.viewType == DateiListItem.TYPE_FOLDER)
             {
-                return elemnt.FindResource("vItemfolder") as DataTemplate;
+                return element.FindResource("vItemfolder") as DataTemplate;
             }
 
 
             if (dItem.viewType == DateiListItem.TYPE_ITEM)
             {
-                return elemnt.FindResource("vItemvok") as DataTemplate;
+                return element.FindResource("vItemvok") as DataTemplate;
             }
 
 
-            return elemnt.FindResource("vPathtext") as DataTemplate;
+            return element.FindResource("vPathtext") as DataTemplate;
         }
 
     }

@@ -118,12 +118,11 @@ namespace VokTool.datei
 
 		private string createPathText()
 		{
-			string p1 = currentDirPfad;
 			int l = meineVokabelnPfad.Length;
 
 			// Pfadanfang entfernen, Name von Project als Anfang nutzen
 			string pt = "Project";
-			pt += p1.Substring(l);
+			pt += currentDirPfad.Substring(l);
 			return pt;
 		}
 

@@ -116,8 +116,7 @@ namespace VokTool.daten
 
         public List<Karte> getInhaltListe()
         {
-            List<Karte> l = new List<Karte>(mlist);
-            return l;
+            return new List<Karte>(mlist);
         }
 
         public void setInhaltListe(List<Karte> l)

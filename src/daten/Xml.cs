@@ -8,7 +8,6 @@ namespace VokTool.daten
 
         public static void writeXml(string path)
         {
-            Karte exampleKarte = new Karte("", "", "", "", "");
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
             settings.IndentChars = "    ";
@@ -50,16 +49,16 @@ namespace VokTool.daten
             int maxKarten = KarteikastenManager.kasten1.getAnzahl();
             for (int i = 0; i < maxKarten; i++)
             {
-                exampleKarte = KarteikastenManager.kasten1.getInhalt(i);
-                if (exampleKarte.isEmptyCard) continue; // Platzhalter ist keine Karte
+                Karte karte = KarteikastenManager.kasten1.getInhalt(i);
+                if (karte.isEmptyCard) continue; // Platzhalter ist keine Karte
                 writer.WriteStartElement("Karte");
 
-                writer.WriteElementString("vok01", exampleKarte.str01);
-                writer.WriteElementString("vok02", exampleKarte.str02);
-                writer.WriteElementString("mean01", exampleKarte.strMean01);
-                writer.WriteElementString("mean02", exampleKarte.strMean02);
-                writer.WriteElementString("mean03", exampleKarte.strMean03);
-                if (exampleKarte.isBox)
+                writer.WriteElementString("vok01", karte.str01);
+                writer.WriteElementString("vok02", karte.str02);
+                writer.WriteElementString("mean01", karte.strMean01);
+                writer.WriteElementString("mean02", karte.strMean02);
+                writer.WriteElementString("mean03", karte.strMean03);
+                if (karte.isBox)
                 { writer.WriteElementString("box", "1"); }
                 else { writer.WriteElementString("box", "0"); }
 
@@ -107,8 +106,7 @@ namespace VokTool.daten
                     {
                         case XmlNodeType.Element:
                             elementIsOfInterest = false;
-                            string ElementName = reader.Name;
-                            ElementName = ElementName.ToLower();
+                            string ElementName = reader.Name.ToLower();
                             if (processingKarte)
                             {
                                 if (ElementName == "vok01")
@@ -240,8 +238,7 @@ namespace VokTool.daten
                             break;
                         case XmlNodeType.EndElement:
                             elementIsOfInterest = false;
-                            ElementName = reader.Name;
-                            ElementName = ElementName.ToLower();
+                            ElementName = reader.Name.ToLower();
                             if (ElementName == "karte")
                             {
                                 processingKarte = false;

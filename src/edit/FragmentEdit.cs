@@ -367,8 +367,7 @@ namespace VokTool.edit
         private void scrollToPos() {
 			if(vListBoxVok != null) {
                 vListBoxVok.SelectedIndex = iCard;
-                object selectedItem = vListBoxVok.SelectedItem;
-                vListBoxVok.ScrollIntoView(selectedItem);
+                vListBoxVok.ScrollIntoView(vListBoxVok.SelectedItem);
 			}
         }
 
@@ -653,7 +652,6 @@ namespace VokTool.edit
                 vNavSelectedText.HorizontalAlignment = HorizontalAlignment.Left;
                 vNavSelectedText.VerticalAlignment = VerticalAlignment.Center;
                 vNavSelectedText.FontSize = 14;
-                SolidColorBrush blueColor1 = new SolidColorBrush(Color.FromRgb(51, 117, 212));
                 vNavSelectedText.Foreground = blueColor1;
                 vNavSelectedText.Text = "";
                 vNavSelectedText.SetValue(Grid.ColumnProperty, 1);
